@@ -38,7 +38,6 @@ public class GenTrack : MonoBehaviour
             for (int i = 60; i < 240; i += 60)
             {
                 BarrierSpawn(new Vector2(0, tform.position.y + i), 20f);
-                Instantiate(prefabBonus, new Vector2(0, tform.position.y + i), prefabBonus.transform.rotation);
             }
 
             // Shifter spots run from 60 to 210 in steps of 30; a spot is used only when nothing
@@ -65,6 +64,7 @@ public class GenTrack : MonoBehaviour
         {
             GameObject barrierG = prefabBarrier[Random.Range(0, prefabBarrier.Length)];
             Instantiate(barrierG, center, barrierG.transform.rotation);
+            Instantiate(prefabBonus, center, prefabBonus.transform.rotation);
         }
     }
 

@@ -76,13 +76,14 @@ public class GameTests
     {
         GenTrack trigger = Program.Track();
         trigger.transform.position = new Vector3(0, 100, 0);
-        Program.Barrier(290);
+        Program.Barrier(160);
+        Program.Piece<Bonus>(160);
         var before = Engine.scene.ToList();
         Program.Contact(trigger, player);
 
         var placed = Engine.scene.Except(before).OrderBy(g => g.transform.position.y).ThenBy(g => g.name)
             .Select(g => g.name.Replace("(Clone)", "").TrimEnd('1', '2', '3', '4') + " " + g.transform.position.y);
-        Assert.Equal("Barrier 160, Bonus 160, ColorShifter 190, Barrier 220, Bonus 220, GenTrack 220, ColorShifter 250, Bonus 280, ColorShifter 310",
+        Assert.Equal("ColorShifter 190, Barrier 220, Bonus 220, GenTrack 220, ColorShifter 250, Barrier 280, Bonus 280, ColorShifter 310",
             string.Join(", ", placed));
         Assert.DoesNotContain(trigger.gameObject, Engine.scene);
     }
