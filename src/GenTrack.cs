@@ -42,9 +42,9 @@ public class GenTrack : MonoBehaviour
 
             // Shifter spots run from 60 to 210 in steps of 30; a spot is used only when nothing
             // overlaps within radius 1.
-            for (int _i = 60; _i < 240; _i += 30)
+            for (int i = 60; i < 240; i += 30)
             {
-                ColorShifterSpawn(new Vector2(0, tform.position.y + _i), 1f);
+                ColorShifterSpawn(new Vector2(0, tform.position.y + i), 1f);
             }
 
             // The next trigger sits 120 above this one, so new track spawns before the player
