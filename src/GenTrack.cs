@@ -55,7 +55,7 @@ public class GenTrack : MonoBehaviour
         }
     }
 
-    #region bar√©ra
+    #region Spawning
     private void BarrierSpawn(Vector2 center, float radius)
     {
         Collider2D[] col = Physics2D.OverlapCircleAll(center, radius);
